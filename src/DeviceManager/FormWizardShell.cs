@@ -225,7 +225,7 @@ namespace DeviceManager
       // With no recorder, or for a blank system, the page gets no device list.
       if ((this.recorder != null) && (this.currentWizard != WizardOption.BuildBlankSystem))
       {
-        this.storageCalc.LoadData(this.systemBuilder.Recorder, this.systemBuilder.CamerasSelected);
+        this.storageCalc.LoadData(this.systemBuilder.Recorder, this.systemBuilder.SelectedCameras);
         this.storageCalc.LoadThumbnails();
       }
       else

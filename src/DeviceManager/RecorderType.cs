@@ -1,0 +1,10 @@
+namespace DeviceManager
+{
+    /// <summary>
+    /// Kind of recorder in the recorders data file.
+    /// </summary>
+    public enum RecorderType
+    {
+        None
+    }
+}

@@ -1,0 +1,128 @@
+// Stand-in for an S2 VRx recorder, on loopback: its multicast DNS answer and the HTTP calls the
+// wizard makes. It works from what it is sent; nothing is a fixed reply.
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+
+namespace DeviceStandIn
+{
+    public partial class RecorderStandIn
+    {
+        private HttpListener listener;
+
+        public RecorderStandIn(RecorderOptions options)
+        {
+            Options = options;
+        }
+
+        public RecorderOptions Options { get; private set; }
+
+        public void Start()
+        {
+            StartHttp();
+            StartMdns();
+        }
+
+        public void Stop()
+        {
+            StopMdns();
+            listener.Close();
+        }
+
+        partial void StartMdns();
+
+        partial void StopMdns();
+
+        private void StartHttp()
+        {
+            HttpListener started = new HttpListener();
+            started.Prefixes.Add(string.Format("http://{0}:{1}/", Options.Address, Options.HttpPort));
+            started.Start();
+            listener = started;
+            Thread thread = new Thread(() => Serve(started));
+            thread.IsBackground = true;
+            thread.Name = "Recorder stand-in HTTP";
+            thread.Start();
+        }
+
+        /// <summary>
+        /// Answers at a new address from now on: the old listener is closed once the call that
+        /// asked for the move has been answered.
+        /// </summary>
+        protected void MoveTo(IPAddress address)
+        {
+            HttpListener old = listener;
+            Options.Address = address;
+            StartHttp();
+            old.Close();
+        }
+
+        private void Serve(HttpListener server)
+        {
+            while (server.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = server.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+
+                try
+                {
+                    Handle(context);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Recorder stand-in: {0} failed: {1}", context.Request.Url, ex.Message);
+                    Reply(context, 500, ex.Message);
+                }
+            }
+        }
+
+        private void Handle(HttpListenerContext context)
+        {
+            string path = context.Request.Url.AbsolutePath.Trim('/');
+            switch (path)
+            {
+                default:
+                    Reply(context, 404, "Not found");
+                    break;
+            }
+        }
+
+        private static string ReadBody(HttpListenerContext context)
+        {
+            using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        private static void Reply(HttpListenerContext context, int status, string body, string contentType = "text/plain")
+        {
+            Reply(context, status, Encoding.UTF8.GetBytes(body), contentType);
+        }
+
+        private static void Reply(HttpListenerContext context, int status, byte[] body, string contentType)
+        {
+            try
+            {
+                context.Response.StatusCode = status;
+                context.Response.ContentType = contentType;
+                context.Response.ContentLength64 = body.Length;
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }
+            catch (Exception)
+            {
+                // The caller gave up before the answer was written.
+            }
+        }
+    }
+}
