@@ -90,6 +90,9 @@ namespace DeviceStandIn
             string path = context.Request.Url.AbsolutePath.Trim('/');
             switch (path)
             {
+                case "login":
+                    Login(context);
+                    break;
                 default:
                     Reply(context, 404, "Not found");
                     break;
