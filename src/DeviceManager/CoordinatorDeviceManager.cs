@@ -37,14 +37,32 @@ namespace DeviceManager
             return Assembly.GetExecutingAssembly().GetManifestResourceStream("DeviceManager.Resources." + name);
         }
 
+        /// <summary>
+        /// True when the device answers an ICMP echo within timeout milliseconds. A device without
+        /// a valid address is unreachable.
+        /// </summary>
         public bool TestPing(Device device, int timeout)
         {
-            return false;
+            IPAddress address;
+            return IPAddress.TryParse(device.IPAddress, out address) && TestPingIcmp(address, timeout);
         }
 
         public static bool TestPingIcmp(IPAddress address, int timeout)
         {
-            return false;
+            if (address == null)
+                return false;
+
+            try
+            {
+                using (System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping())
+                {
+                    return ping.Send(address, timeout).Status == System.Net.NetworkInformation.IPStatus.Success;
+                }
+            }
+            catch (System.Net.NetworkInformation.PingException)
+            {
+                return false;
+            }
         }
 
         public bool UsesPasswordEncryption(Device recorder)

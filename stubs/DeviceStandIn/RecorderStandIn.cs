@@ -93,6 +93,12 @@ namespace DeviceStandIn
                 case "login":
                     Login(context);
                     break;
+                case "nbws/networksettings/getIpInfo":
+                    GetIpInfo(context);
+                    break;
+                case "nbws/networksettings/setIpInfo":
+                    SetIpInfo(context);
+                    break;
                 default:
                     Reply(context, 404, "Not found");
                     break;
