@@ -87,6 +87,7 @@ namespace DeviceManager
             // 
             // columnStatus
             // 
+            this.columnStatus.FillWeight = 200F;
             this.columnStatus.HeaderText = "Status";
             this.columnStatus.Name = "columnStatus";
             this.columnStatus.ReadOnly = true;

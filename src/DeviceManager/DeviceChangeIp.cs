@@ -94,19 +94,21 @@ namespace DeviceManager
             this.dataGridViewDevices.EndEdit();
 
             // Every row is checked before any device is changed, so one bad entry changes nothing.
+            // The refusal is also shown as the row's status, since Mono draws no row error icon.
             bool valid = true;
             foreach (DataGridViewRow row in this.dataGridViewDevices.Rows)
             {
                 string newIp = CellText(row, this.columnNewIp);
+                string error = string.Empty;
                 IPAddress address;
                 if (newIp.Length == 0)
-                    row.ErrorText = CoordinatorText.GetText(TextId.FormChangeIp_NewIpAddressMissing);
+                    error = CoordinatorText.GetText(TextId.FormChangeIp_NewIpAddressMissing);
                 else if (!IPAddress.TryParse(newIp, out address) || address.AddressFamily != AddressFamily.InterNetwork || address.ToString() != newIp)
-                    row.ErrorText = CoordinatorText.GetText(TextId.FormChangeIp_NewIpAddressInvalid);
-                else
-                    row.ErrorText = string.Empty;
+                    error = CoordinatorText.GetText(TextId.FormChangeIp_NewIpAddressInvalid);
 
-                valid &= row.ErrorText.Length == 0;
+                row.ErrorText = error;
+                row.Cells[this.columnStatus.Index].Value = error.Length > 0 ? error : StatusText(((Device)row.Tag).Status);
+                valid &= error.Length == 0;
             }
 
             if (!valid)

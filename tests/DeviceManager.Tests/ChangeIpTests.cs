@@ -135,6 +135,7 @@ namespace DeviceManager.Tests
                 Apply(page);
 
                 Assert.Equal(CoordinatorText.GetText(error), grid.Rows[0].ErrorText);
+                Assert.Equal(CoordinatorText.GetText(error), grid.Rows[0].Cells["columnStatus"].Value);
                 Assert.Empty(events);
                 Assert.Equal(DeviceStatus.None, device.Status);
                 Assert.Equal("127.0.0.1", device.IPAddress);
