@@ -17,7 +17,7 @@ namespace DeviceManager
         /// <summary>
         /// Http login to S2Nav and get cookie
         /// </summary>
-        private static bool LoginS2Nav(Device device)
+        internal static bool LoginS2Nav(Device device)
         {
             if (!string.IsNullOrEmpty(_sessionId))
             {

@@ -93,6 +93,12 @@ namespace DeviceStandIn
                 case "login":
                     Login(context);
                     break;
+                case "nbws/changepassword/one":
+                    ChangePassword(context);
+                    break;
+                case "controller/tz":
+                    TimeZones(context);
+                    break;
                 default:
                     Reply(context, 404, "Not found");
                     break;
