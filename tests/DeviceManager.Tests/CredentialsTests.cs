@@ -162,7 +162,8 @@ namespace DeviceManager.Tests
                 Assert.Equal("New pass!", first.Options.Password);
                 Assert.True(a.Activated);
                 Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_DeviceStatusActivated), StatusShown(page, 0));
-                // The wrong current password is refused by the recorder itself.
+                // The session from the first login is still held, so the second recorder's wrong
+                // current password is refused by the change itself.
                 Assert.Equal("factory", second.Options.Password);
                 Assert.False(b.Activated);
                 Assert.Equal(DeviceStatus.ErrorPasswordChange, b.Status);
