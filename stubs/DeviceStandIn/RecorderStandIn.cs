@@ -99,6 +99,12 @@ namespace DeviceStandIn
                 case "nbws/networksettings/setIpInfo":
                     SetIpInfo(context);
                     break;
+                case "nbws/changepassword/one":
+                    ChangePassword(context);
+                    break;
+                case "controller/tz":
+                    TimeZones(context);
+                    break;
                 default:
                     Reply(context, 404, "Not found");
                     break;
