@@ -28,6 +28,7 @@ namespace DeviceManager
         /// </summary>
         public static void Bind()
         {
+            CoordinatorDeviceManager.DeviceFound += FormMain.FireRecorderAdded;
         }
     }
 }

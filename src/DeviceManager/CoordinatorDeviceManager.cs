@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Net;
 using System.Reflection;
+using Pridevio.Fs.TruNav.Client;
 
 namespace DeviceManager
 {
@@ -12,11 +14,69 @@ namespace DeviceManager
     {
         private string errorMessage = string.Empty;
 
+        private Driver[] drivers = new Driver[0];
+
+        /// <summary>
+        /// The devices found so far, each once (a device is known by its MAC address).
+        /// </summary>
+        public List<Device> Devices { get; } = new List<Device>();
+
+        /// <summary>
+        /// Raised on the UI thread when a device is found or answers again with its details.
+        /// </summary>
+        public event Action<Device> DeviceFound;
+
         /// <summary>
         /// Creates the discovery drivers and follows what they find. Called once, on the UI thread.
         /// </summary>
         public void StartListening()
         {
+            drivers = new Driver[] { new LenelS2(), new UltraSync() };
+            foreach (Driver driver in drivers)
+            {
+                driver.HardwareFound += hardwareInfo => Driver_HardwareFound(driver, hardwareInfo);
+                // A reply the driver could not read, or a receive failure: the reply is dropped
+                // and the device list stays as it is.
+                driver.Exception += (vendor, ex) => { };
+            }
+        }
+
+        /// <summary>
+        /// Sends every driver's discovery probe; devices answer through DeviceFound.
+        /// </summary>
+        public void SendProbeMessages()
+        {
+            foreach (Driver driver in drivers)
+            {
+                driver.SendProbeMessage();
+            }
+        }
+
+        private void Driver_HardwareFound(Driver driver, HardwareInfo hardwareInfo)
+        {
+            string macAddress = Driver.FormattedMacAddress(hardwareInfo.MacAddress);
+            Device device = Devices.Find(d => d.MacAddress == macAddress);
+            if (device == null)
+            {
+                device = new Device();
+                Devices.Add(device);
+            }
+
+            device.IPAddress = hardwareInfo.IpAddress.ToString();
+            device.HttpPort = hardwareInfo.Port;
+            device.Subnet = hardwareInfo.SubnetMask.ToString();
+            device.Model = hardwareInfo.Model;
+            device.SerialNumber = hardwareInfo.SerialNumber;
+            device.MacAddress = macAddress;
+            device.FirmwareVersion = hardwareInfo.FirmwareVersion;
+            device.Manufacturer = EquipmentManufacturerConverter.GetDisplayText(hardwareInfo.Manufacturer);
+            device.IsRecorder = hardwareInfo.IsVideoRecorder;
+            device.IsCamera = hardwareInfo.IsVideoCamera;
+            device.Activated = !(hardwareInfo.Capabilities.SupportsCheckingDefaultCredentials && driver.UsingDefaultCredentials(hardwareInfo));
+            if (DeviceFound != null)
+            {
+                DeviceFound(device);
+            }
         }
 
         /// <summary>

@@ -33,6 +33,9 @@ namespace DeviceStandIn
             RecorderStandIn recorder = new RecorderStandIn(options);
             recorder.Start();
             Console.WriteLine("Recorder stand-in {0} at {1}:{2}, user {3}", options.Serial, options.Address, options.HttpPort, options.Username);
+            PanelStandIn panel = new PanelStandIn();
+            panel.Start();
+            Console.WriteLine("Panel stand-in {0} on UDP 30303", panel.Serial);
             Thread.Sleep(Timeout.Infinite);
         }
     }
