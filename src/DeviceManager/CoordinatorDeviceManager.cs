@@ -1,7 +1,10 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Net;
 using System.Reflection;
+using System.Text;
+using System.Threading;
 
 namespace DeviceManager
 {
@@ -47,14 +50,85 @@ namespace DeviceManager
             return false;
         }
 
+        /// <summary>
+        /// True when the recorder challenges a request without credentials with Digest, false for
+        /// Basic or no answer.
+        /// </summary>
         public bool UsesPasswordEncryption(Device recorder)
         {
+            WebRequest request = WebRequest.Create(string.Format("http://{0}:{1}/alarmhost", recorder.IPAddress, recorder.HttpPort));
+            request.Timeout = 5000;
+            try
+            {
+                request.GetResponse().Close();
+            }
+            catch (WebException ex)
+            {
+                if (ex.Response != null)
+                {
+                    string challenge = ex.Response.Headers["WWW-Authenticate"] ?? string.Empty;
+                    ex.Response.Close();
+                    return challenge.StartsWith("Digest", StringComparison.OrdinalIgnoreCase);
+                }
+            }
+
             return false;
         }
 
+        /// <summary>
+        /// Posts the workbook to the recorder's cameraconfig. It answers "applied", "restart" (null
+        /// with the error text "Reboot"), "applying" (then, when wait is set, cameraconfig/status is
+        /// asked for up to 10 seconds; null when still applying) or an error status whose body is
+        /// its error code (false, code in the error text).
+        /// </summary>
         public bool? DeviceUploadIpCameraInfo(Device recorder, string path, bool wait)
         {
-            return null;
+            string address = string.Format("http://{0}:{1}/cameraconfig", recorder.IPAddress, recorder.HttpPort);
+            SetErrorMessage(string.Empty);
+            try
+            {
+                using (WebClient client = new WebClient())
+                {
+                    client.Credentials = new NetworkCredential(recorder.Username, recorder.Password);
+                    client.Headers[HttpRequestHeader.ContentType] = "application/vnd.ms-excel";
+                    string answer = Encoding.UTF8.GetString(client.UploadData(address, File.ReadAllBytes(path)));
+                    DateTime deadline = DateTime.Now.AddSeconds(10);
+                    while (wait && answer == "applying" && DateTime.Now < deadline)
+                    {
+                        Thread.Sleep(500);
+                        answer = client.DownloadString(address + "/status");
+                    }
+
+                    if (answer == "applied")
+                    {
+                        return true;
+                    }
+
+                    if (answer == "restart")
+                    {
+                        SetErrorMessage("Reboot");
+                    }
+
+                    return null;
+                }
+            }
+            catch (Exception ex)
+            {
+                WebException web = ex as WebException;
+                if (web != null && web.Response != null)
+                {
+                    using (StreamReader reader = new StreamReader(web.Response.GetResponseStream()))
+                    {
+                        SetErrorMessage(reader.ReadToEnd());
+                    }
+                }
+                else
+                {
+                    SetErrorMessage(ex.Message);
+                }
+
+                return false;
+            }
         }
 
         public string GetErrorMessage()

@@ -26,6 +26,7 @@ namespace DeviceStandIn
                     case "--auth": options.AuthScheme = value; break;
                     case "--language": options.Language = value; break;
                     case "--restart": options.RestartToApply = bool.Parse(value); break;
+                    case "--apply-seconds": options.ApplySeconds = int.Parse(value); break;
                     default: throw new ArgumentException("Unknown option " + args[i]);
                 }
             }

@@ -43,6 +43,11 @@ namespace DeviceStandIn
         /// </summary>
         public bool RestartToApply;
 
+        /// <summary>
+        /// Seconds applying a workbook takes; above 0 the upload is answered "applying" at once.
+        /// </summary>
+        public int ApplySeconds;
+
         public int Channels
         {
             get

@@ -93,6 +93,15 @@ namespace DeviceStandIn
                 case "login":
                     Login(context);
                     break;
+                case "alarmhost":
+                    SetAlarmHost(context);
+                    break;
+                case "cameraconfig":
+                    UploadCameraConfig(context);
+                    break;
+                case "cameraconfig/status":
+                    CameraConfigStatus(context);
+                    break;
                 default:
                     Reply(context, 404, "Not found");
                     break;
