@@ -398,6 +398,7 @@ namespace DeviceManager
       // Start Sync Camera Properties
       bool? uploadResult = Builder.CoordinatorDeviceManager.DeviceUploadIpCameraInfo(this.recorder, wizardSummary.CameraConfigPath, true);
       completeScreen.pictureBox.BackgroundImage = (Image)Builder.CoordinatorDeviceManager.GetBitMapImage("sync.png");
+      this.LoadComplete();
       // A null result with the error text "Reboot" means the recorder is restarting. The text is
       // cleared so a later upload does not read it again. A null result with any other text is
       // reported as still in progress. Only true or false is a final result.
@@ -416,7 +417,6 @@ namespace DeviceManager
       }
 
       // Done
-      this.LoadComplete();
       // Once the configuration has been sent, the earlier pages cannot be reopened.
       this.buttonPrevious.Visible = false;
 
