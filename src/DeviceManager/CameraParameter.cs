@@ -32,5 +32,17 @@ namespace DeviceManager
         public string SubFrameRate { get; set; }
 
         public int SubBitRate { get; set; }
+
+        /// <summary>
+        /// Percentage of the day the camera records on motion.
+        /// </summary>
+        public int Motion { get; set; }
+
+        public int DaysToStore { get; set; }
+
+        /// <summary>
+        /// GB a day the main stream needs at its bit rate and motion percentage.
+        /// </summary>
+        public double StoragePerDay { get; set; }
     }
 }

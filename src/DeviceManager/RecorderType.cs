@@ -5,6 +5,8 @@ namespace DeviceManager
     /// </summary>
     public enum RecorderType
     {
-        None
+        None,
+        NVR,
+        Hybrid
     }
 }
