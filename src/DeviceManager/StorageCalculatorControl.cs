@@ -298,26 +298,16 @@ namespace DeviceManager
         }
 
         /// <summary>
-        /// Fills a row for a channel: the camera's details if it has one, and its streams at the
-        /// camera model's maximum resolution and frame rate, or the highest the data lists.
+        /// Fills a row for a channel. A camera's row, or a row the user adds with no recorder, gets
+        /// streams at the camera model's maximum resolution and frame rate, or the highest the data
+        /// lists; a channel with no camera is left for the user to fill in.
         /// </summary>
         private void SetDefaults(DataGridViewRow row, Device camera)
         {
             this.filling = true;
-            Camera model = camera == null ? null : this.camerasData.Cameras.Find(c => c.Model.Contains(camera.Model));
-            string resolution = this.storageInfo.ResolutionMaps.Last().Resolution;
-            string frameRate = this.storageInfo.FrameRates.Last();
-            if (model != null && this.storageInfo.ResolutionMaps.Exists(m => m.Resolution == model.MaxResolution))
-            {
-                resolution = model.MaxResolution;
-            }
-
-            if (model != null && this.storageInfo.FrameRates.Contains(model.MaxFrameRate))
-            {
-                frameRate = model.MaxFrameRate;
-            }
-
             row.Cells[this.columnChannel.Index].Value = string.Format(CoordinatorText.GetText(TextId.FormCalculator_InputChannel), row.Index + 1);
+            row.Cells[this.columnMotion.Index].Value = DefaultMotion;
+            row.Cells[this.columnDaysToStore.Index].Value = DefaultDaysToStore;
             if (camera != null)
             {
                 row.Tag = camera;
@@ -328,14 +318,29 @@ namespace DeviceManager
                 row.Cells[this.columnPassword.Index].Value = camera.Password;
             }
 
-            row.Cells[this.columnVideoEncoding.Index].Value = this.columnVideoEncoding.Items[0];
-            row.Cells[this.columnResolution.Index].Value = resolution;
-            row.Cells[this.columnFrameRate.Index].Value = frameRate;
-            row.Cells[this.columnMotion.Index].Value = DefaultMotion;
-            row.Cells[this.columnDaysToStore.Index].Value = DefaultDaysToStore;
+            if (camera != null || this.recorder == null)
+            {
+                Camera model = camera == null ? null : this.camerasData.Cameras.Find(c => c.Model.Contains(camera.Model));
+                string resolution = this.storageInfo.ResolutionMaps.Last().Resolution;
+                string frameRate = this.storageInfo.FrameRates.Last();
+                if (model != null && this.storageInfo.ResolutionMaps.Exists(m => m.Resolution == model.MaxResolution))
+                {
+                    resolution = model.MaxResolution;
+                }
+
+                if (model != null && this.storageInfo.FrameRates.Contains(model.MaxFrameRate))
+                {
+                    frameRate = model.MaxFrameRate;
+                }
+
+                row.Cells[this.columnVideoEncoding.Index].Value = this.columnVideoEncoding.Items[0];
+                row.Cells[this.columnResolution.Index].Value = resolution;
+                row.Cells[this.columnFrameRate.Index].Value = frameRate;
+            }
+
             this.SetResolution(row);
-            this.filling = false;
             this.UpdateRow(row);
+            this.filling = false;
         }
 
         /// <summary>
@@ -344,11 +349,9 @@ namespace DeviceManager
         /// </summary>
         private void SetResolution(DataGridViewRow row)
         {
-            this.filling = true;
-            string resolution = this.CellText(row, this.columnResolution);
-            this.SetBitRates(row.Cells[this.columnBitRate.Index], resolution);
-            bool subStream = (this.recorderData == null || this.recorderData.SupportsSubStream)
-                && this.storageInfo.SupportedSubStreams.Exists(m => m.Resolution == resolution);
+            ResolutionMap map = this.storageInfo.ResolutionMaps.Find(m => m.Resolution == this.CellText(row, this.columnResolution));
+            this.SetBitRates(row.Cells[this.columnBitRate.Index], map);
+            bool subStream = (this.recorderData == null || this.recorderData.SupportsSubStream) && this.storageInfo.SupportedSubStreams.Contains(map);
             foreach (DataGridViewColumn column in new DataGridViewColumn[] { this.columnSubVideoEncoding, this.columnSubResolution, this.columnSubFrameRate, this.columnSubBitRate })
             {
                 row.Cells[column.Index].Value = null;
@@ -356,26 +359,31 @@ namespace DeviceManager
                 row.Cells[column.Index].Style.BackColor = subStream ? Color.Empty : this.dataGridView.BackgroundColor;
             }
 
-            ((DataGridViewComboBoxCell)row.Cells[this.columnSubBitRate.Index]).Items.Clear();
+            this.SetBitRates(row.Cells[this.columnSubBitRate.Index], null);
             if (subStream)
             {
-                string subResolution = this.storageInfo.ResolutionMaps[0].Resolution;
                 row.Cells[this.columnSubVideoEncoding.Index].Value = row.Cells[this.columnVideoEncoding.Index].Value;
-                row.Cells[this.columnSubResolution.Index].Value = subResolution;
+                row.Cells[this.columnSubResolution.Index].Value = this.storageInfo.ResolutionMaps[0].Resolution;
                 row.Cells[this.columnSubFrameRate.Index].Value = row.Cells[this.columnFrameRate.Index].Value;
-                this.SetBitRates(row.Cells[this.columnSubBitRate.Index], subResolution);
+                this.SetBitRates(row.Cells[this.columnSubBitRate.Index], this.storageInfo.ResolutionMaps[0]);
             }
 
-            this.filling = false;
         }
 
-        private void SetBitRates(DataGridViewCell cell, string resolution)
+        /// <summary>
+        /// The cell's choices are the resolution's bit rates, the highest chosen; none with no
+        /// resolution.
+        /// </summary>
+        private void SetBitRates(DataGridViewCell cell, ResolutionMap map)
         {
-            List<int> bitRates = this.storageInfo.ResolutionMaps.Find(m => m.Resolution == resolution).BitRates;
             DataGridViewComboBoxCell comboBox = (DataGridViewComboBoxCell)cell;
             comboBox.Items.Clear();
-            comboBox.Items.AddRange(bitRates.Cast<object>().ToArray());
-            comboBox.Value = bitRates.Last();
+            comboBox.Value = null;
+            if (map != null)
+            {
+                comboBox.Items.AddRange(map.BitRates.Cast<object>().ToArray());
+                comboBox.Value = map.BitRates.Last();
+            }
         }
 
         /// <summary>
@@ -468,6 +476,7 @@ namespace DeviceManager
                 return;
             }
 
+            this.filling = true;
             DataGridViewRow row = this.dataGridView.Rows[e.RowIndex];
             if (e.ColumnIndex == this.columnResolution.Index)
             {
@@ -475,12 +484,11 @@ namespace DeviceManager
             }
             else if (e.ColumnIndex == this.columnSubResolution.Index)
             {
-                this.filling = true;
-                this.SetBitRates(row.Cells[this.columnSubBitRate.Index], this.CellText(row, this.columnSubResolution));
-                this.filling = false;
+                this.SetBitRates(row.Cells[this.columnSubBitRate.Index], this.storageInfo.ResolutionMaps.Find(m => m.Resolution == this.CellText(row, this.columnSubResolution)));
             }
 
             this.UpdateRow(row);
+            this.filling = false;
             this.UpdateTotals();
         }
 

@@ -93,6 +93,9 @@ namespace DeviceStandIn
                 case "login":
                     Login(context);
                     break;
+                case "ISAPI/Streaming/channels/101/picture":
+                    Snapshot(context);
+                    break;
                 default:
                     Reply(context, 404, "Not found");
                     break;
