@@ -150,9 +150,8 @@ namespace DeviceManager
             this.dataGridView.TabIndex = 1;
             this.dataGridView.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.DataGridView_CellPainting);
             this.dataGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView_CellValueChanged);
-            this.dataGridView.CurrentCellDirtyStateChanged += new System.EventHandler(this.DataGridView_CurrentCellDirtyStateChanged);
             this.dataGridView.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.DataGridView_DataError);
-            this.dataGridView.DefaultValuesNeeded += new System.Windows.Forms.DataGridViewRowEventHandler(this.DataGridView_DefaultValuesNeeded);
+            this.dataGridView.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.DataGridView_EditingControlShowing);
             this.dataGridView.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.DataGridView_UserAddedRow);
             // 
             // columnChannel
@@ -222,6 +221,7 @@ namespace DeviceManager
             // 
             // columnBitRateUsage
             // 
+            this.columnBitRateUsage.HeaderText = "%";
             this.columnBitRateUsage.Name = "columnBitRateUsage";
             this.columnBitRateUsage.ReadOnly = true;
             this.columnBitRateUsage.Width = 60;

@@ -298,16 +298,17 @@ namespace DeviceManager
         }
 
         /// <summary>
-        /// Fills a row for a channel. A camera's row, or a row the user adds with no recorder, gets
-        /// streams at the camera model's maximum resolution and frame rate, or the highest the data
-        /// lists; a channel with no camera is left for the user to fill in.
+        /// Fills a row for a channel, keeping what the user already set in it. A camera's row, or a
+        /// row the user adds with no recorder, gets streams at the camera model's maximum
+        /// resolution and frame rate, or the highest the data lists; a channel with no camera is
+        /// left for the user to fill in.
         /// </summary>
         private void SetDefaults(DataGridViewRow row, Device camera)
         {
             this.filling = true;
             row.Cells[this.columnChannel.Index].Value = string.Format(CoordinatorText.GetText(TextId.FormCalculator_InputChannel), row.Index + 1);
-            row.Cells[this.columnMotion.Index].Value = DefaultMotion;
-            row.Cells[this.columnDaysToStore.Index].Value = DefaultDaysToStore;
+            row.Cells[this.columnMotion.Index].Value = row.Cells[this.columnMotion.Index].Value ?? DefaultMotion;
+            row.Cells[this.columnDaysToStore.Index].Value = row.Cells[this.columnDaysToStore.Index].Value ?? DefaultDaysToStore;
             if (camera != null)
             {
                 row.Tag = camera;
@@ -333,9 +334,9 @@ namespace DeviceManager
                     frameRate = model.MaxFrameRate;
                 }
 
-                row.Cells[this.columnVideoEncoding.Index].Value = this.columnVideoEncoding.Items[0];
-                row.Cells[this.columnResolution.Index].Value = resolution;
-                row.Cells[this.columnFrameRate.Index].Value = frameRate;
+                row.Cells[this.columnVideoEncoding.Index].Value = row.Cells[this.columnVideoEncoding.Index].Value ?? this.columnVideoEncoding.Items[0];
+                row.Cells[this.columnResolution.Index].Value = row.Cells[this.columnResolution.Index].Value ?? resolution;
+                row.Cells[this.columnFrameRate.Index].Value = row.Cells[this.columnFrameRate.Index].Value ?? frameRate;
             }
 
             this.SetResolution(row);
@@ -471,7 +472,8 @@ namespace DeviceManager
 
         private void DataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (this.filling || e.RowIndex < 0)
+            // The row for a new entry reads back no values until it is a row of its own.
+            if (this.filling || e.RowIndex < 0 || this.dataGridView.Rows[e.RowIndex].IsNewRow)
             {
                 return;
             }
@@ -495,12 +497,19 @@ namespace DeviceManager
         /// <summary>
         /// A choice in a drop-down counts as soon as it is made, not when the cell is left.
         /// </summary>
-        private void DataGridView_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        private void DataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            if (this.dataGridView.CurrentCell is DataGridViewComboBoxCell)
+            ComboBox comboBox = e.Control as ComboBox;
+            if (comboBox != null)
             {
-                this.dataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                comboBox.SelectionChangeCommitted -= this.ComboBox_SelectionChangeCommitted;
+                comboBox.SelectionChangeCommitted += this.ComboBox_SelectionChangeCommitted;
             }
+        }
+
+        private void ComboBox_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            this.dataGridView.EndEdit();
         }
 
         /// <summary>
@@ -511,24 +520,41 @@ namespace DeviceManager
             e.Cancel = true;
         }
 
-        private void DataGridView_DefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
-        {
-            this.SetDefaults(e.Row, null);
-        }
-
+        /// <summary>
+        /// A row the user adds gets its defaults once it is a row of its own, before the row for
+        /// the next new entry.
+        /// </summary>
         private void DataGridView_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
+            for (int index = 0; index < this.dataGridView.Rows.Count; index++)
+            {
+                DataGridViewRow row = this.dataGridView.Rows[index];
+                if (!row.IsNewRow && row.Cells[this.columnChannel.Index].Value == null)
+                {
+                    this.SetDefaults(row, null);
+                }
+            }
+
             this.UpdateTotals();
         }
 
         /// <summary>
-        /// The row for a new entry has no percentage yet, which the progress cell cannot paint.
+        /// The row for a new entry has no percentage yet, which the progress cell cannot paint, and
+        /// an image cell with no snapshot, or in that row, is left empty rather than showing an
+        /// error image.
         /// </summary>
         private void DataGridView_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (e.RowIndex >= 0 && e.ColumnIndex == this.columnBitRateUsage.Index && !(e.Value is int))
+            if (e.RowIndex >= 0 && ((e.ColumnIndex == this.columnBitRateUsage.Index && !(e.Value is int)) || (e.ColumnIndex == this.columnImage.Index && (e.Value == null || this.dataGridView.Rows[e.RowIndex].IsNewRow))))
             {
-                e.PaintBackground(e.ClipBounds, false);
+                using (Brush background = new SolidBrush(e.CellStyle.BackColor))
+                using (Pen gridLine = new Pen(this.dataGridView.GridColor))
+                {
+                    e.Graphics.FillRectangle(background, e.CellBounds);
+                    e.Graphics.DrawLine(gridLine, e.CellBounds.Left, e.CellBounds.Bottom - 1, e.CellBounds.Right - 1, e.CellBounds.Bottom - 1);
+                    e.Graphics.DrawLine(gridLine, e.CellBounds.Right - 1, e.CellBounds.Top, e.CellBounds.Right - 1, e.CellBounds.Bottom - 1);
+                }
+
                 e.Handled = true;
             }
         }
