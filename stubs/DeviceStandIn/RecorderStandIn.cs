@@ -114,6 +114,9 @@ namespace DeviceStandIn
                 case "cameraconfig/status":
                     CameraConfigStatus(context);
                     break;
+                case "ISAPI/Streaming/channels/101/picture":
+                    Snapshot(context);
+                    break;
                 default:
                     Reply(context, 404, "Not found");
                     break;
