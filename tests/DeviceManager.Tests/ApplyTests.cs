@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DeviceStandIn;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Pridevio.Fs.TruNav.Common;
 using Xunit;
+using static DeviceManager.Tests.Ui;
 
 namespace DeviceManager.Tests
 {
@@ -65,11 +65,6 @@ namespace DeviceManager.Tests
                 workbook.Write(file);
             }
             return path;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using DeviceManager;
 using DeviceStandIn;
 using Pridevio.Fs.TruNav.Common;
 using Xunit;
+using static DeviceManager.Tests.Ui;
 
 namespace DeviceManager.Tests
 {
@@ -53,8 +54,7 @@ namespace DeviceManager.Tests
         [Fact]
         public void ApplyMovesTheRecorderToTheNewAddressTypedInItsRow()
         {
-            typeof(S2NavWebService).GetField("_sessionId", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
-            typeof(S2NavWebService).GetField("_loginCookies", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ResetSession();
             RecorderStandIn recorder = new RecorderStandIn(new RecorderOptions { Address = IPAddress.Parse("127.0.0.1"), HttpPort = Port });
             recorder.Start();
             Form form = new Form();

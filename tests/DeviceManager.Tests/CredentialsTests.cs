@@ -2,12 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using DeviceStandIn;
 using Pridevio.Fs.TruNav.Common;
 using Xunit;
+using static DeviceManager.Tests.Ui;
 
 namespace DeviceManager.Tests
 {
@@ -23,15 +23,6 @@ namespace DeviceManager.Tests
         {
             // The dialog reads its images through the coordinator.
             Builder.Build(false);
-        }
-
-        /// <summary>
-        /// S2NavWebService keeps its session for the process; a test that needs a real login clears it.
-        /// </summary>
-        private static void ResetSession()
-        {
-            typeof(S2NavWebService).GetField("_sessionId", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
-            typeof(S2NavWebService).GetField("_loginCookies", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         private static RecorderStandIn StartRecorder(int port, string password)
@@ -61,11 +52,6 @@ namespace DeviceManager.Tests
             return page;
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
         private static string StatusShown(DeviceActivate page, int row)
         {
             return Find<ListView>(page, "listViewDevices").Items[row].SubItems[3].Text;
@@ -78,21 +64,13 @@ namespace DeviceManager.Tests
         private static string AnswerDialog(DeviceActivate page, string password, string buttonName)
         {
             string shown = null;
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
+            Answer<FormUserCredentials>(dialog =>
             {
-                FormUserCredentials dialog = Application.OpenForms.OfType<FormUserCredentials>().FirstOrDefault(f => f.Visible);
-                if (dialog == null)
-                    return;
-                timer.Stop();
                 shown = string.Join(" ", Find<Label>(dialog, "labelDeviceValue").Text, Find<Label>(dialog, "labelAddressValue").Text,
                     Find<Label>(dialog, "labelSerialNumberValue").Text, Find<CheckBox>(dialog, "checkBoxSavePassword").Visible);
                 Find<TextBox>(dialog, "textBoxPassword").Text = password;
                 Find<Button>(dialog, buttonName).PerformClick();
-            };
-            timer.Start();
-            Find<Button>(page, "buttonCredentials").PerformClick();
-            timer.Dispose();
+            }, () => Find<Button>(page, "buttonCredentials").PerformClick());
             return shown;
         }
 
@@ -145,7 +123,7 @@ namespace DeviceManager.Tests
                 DeviceActivate page = ShowPage(host, true, a, b);
                 TextBox newPassword = Find<TextBox>(page, "textBoxNewPassword"), confirm = Find<TextBox>(page, "textBoxConfirmPassword");
                 Button activate = Find<Button>(page, "buttonActivate");
-                ErrorProvider errors = (ErrorProvider)typeof(DeviceActivate).GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+                ErrorProvider errors = Field<ErrorProvider>(page, "errorProvider");
 
                 activate.PerformClick();
                 Assert.Equal(CoordinatorText.GetText(TextId.FormLogin_MissingPassword), errors.GetError(newPassword));
@@ -220,7 +198,7 @@ namespace DeviceManager.Tests
                 Find<Button>(dialog, "buttonApply").PerformClick();
                 Application.DoEvents();
 
-                ErrorProvider errors = (ErrorProvider)typeof(FormUserCredentials).GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                ErrorProvider errors = Field<ErrorProvider>(dialog, "errorProvider");
                 Assert.True(dialog.Visible);
                 Assert.Equal(DialogResult.None, dialog.DialogResult);
                 Assert.Equal(CoordinatorText.GetText(TextId.FormLogin_MissingPassword), errors.GetError(Find<TextBox>(dialog, "textBoxPassword")));

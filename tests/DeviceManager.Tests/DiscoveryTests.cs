@@ -11,29 +11,12 @@ using DeviceStandIn;
 using Pridevio.Fs.TruNav.Client;
 using Pridevio.Fs.TruNav.Common;
 using Xunit;
+using static DeviceManager.Tests.Ui;
 
 namespace DeviceManager.Tests
 {
     public class DiscoveryTests
     {
-        /// <summary>
-        /// Pumps the UI thread until the condition holds or ten seconds pass.
-        /// </summary>
-        private static void WaitUntil(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
         private static ListViewItem WaitForItem(ListView list, string serial)
         {
             Func<ListViewItem> item = () => list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.SubItems[2].Text == serial);

@@ -1,12 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DeviceStandIn;
 using Pridevio.Fs.TruNav.Common;
 using Xunit;
+using static DeviceManager.Tests.Ui;
 
 namespace DeviceManager.Tests
 {
@@ -16,44 +15,9 @@ namespace DeviceManager.Tests
     /// </summary>
     public class WizardTests
     {
-        private static void WaitUntil(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
         private static Control Page(FormWizardShell form)
         {
             return Find<TableLayoutPanel>(form, "baseLayout").GetControlFromPosition(0, 0);
-        }
-
-        /// <summary>
-        /// Runs the click while a timer answers the modal window it opens.
-        /// </summary>
-        private static void Answer<T>(Action<T> answer, Action click) where T : Form
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f != Builder.FormMain);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    answer(dialog);
-                }
-            };
-            timer.Start();
-            click();
-            timer.Dispose();
         }
 
         private static void ClickButton(Form dialog, string text)
@@ -66,7 +30,7 @@ namespace DeviceManager.Tests
         /// </summary>
         private static FormWizardShell StartAndLogIn(RecorderStandIn standIn)
         {
-            typeof(S2NavWebService).GetField("_sessionId", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
+            ResetSession();
             Builder.Build(true);
             Builder.Bind();
             FormWizardShell form = Builder.FormMain;
