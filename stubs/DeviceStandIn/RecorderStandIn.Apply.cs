@@ -47,27 +47,17 @@ namespace DeviceStandIn
 
         private void SetAlarmHost(HttpListenerContext context)
         {
-            string form = ReadBody(context);
+            Dictionary<string, string> form = ReadForm(context);
             if (!CheckAuthorization(context))
             {
                 return;
             }
 
-            string host = null;
-            int port = 0;
-            foreach (string pair in form.Split('&'))
-            {
-                string[] field = pair.Split(new char[] { '=' }, 2);
-                string value = field.Length > 1 ? WebUtility.UrlDecode(field[1]) : string.Empty;
-                if (field[0] == "address")
-                {
-                    host = value;
-                }
-                else if (field[0] == "port")
-                {
-                    int.TryParse(value, out port);
-                }
-            }
+            string host, portText;
+            int port;
+            form.TryGetValue("address", out host);
+            form.TryGetValue("port", out portText);
+            int.TryParse(portText, out port);
 
             if (string.IsNullOrEmpty(host) || port < 1 || port > 65535)
             {

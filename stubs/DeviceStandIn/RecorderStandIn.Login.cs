@@ -1,6 +1,7 @@
 // Stand-in for the S2 VRx recorder's web login: a form post of user name and password that sets a
 // session cookie when they match the stand-in's own.
 using System;
+using System.Collections.Generic;
 using System.Net;
 
 namespace DeviceStandIn
@@ -9,22 +10,10 @@ namespace DeviceStandIn
     {
         private void Login(HttpListenerContext context)
         {
-            string form = ReadBody(context);
-            string username = null, password = null;
-            foreach (string pair in form.Split('&'))
-            {
-                string[] field = pair.Split(new char[] { '=' }, 2);
-                string value = field.Length > 1 ? WebUtility.UrlDecode(field[1]) : string.Empty;
-                if (field[0] == "username")
-                {
-                    username = value;
-                }
-                else if (field[0] == "password")
-                {
-                    password = value;
-                }
-            }
-
+            Dictionary<string, string> form = ReadForm(context);
+            string username, password;
+            form.TryGetValue("username", out username);
+            form.TryGetValue("password", out password);
             if (username != Options.Username || password != Options.Password)
             {
                 Reply(context, 200, "Invalid username/password");

@@ -1,6 +1,7 @@
 // Stand-in for an S2 VRx recorder, on loopback: its multicast DNS answer and the HTTP calls the
 // wizard makes. It works from what it is sent; nothing is a fixed reply.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -129,6 +130,21 @@ namespace DeviceStandIn
             {
                 return reader.ReadToEnd();
             }
+        }
+
+        /// <summary>
+        /// The fields of a form-encoded body, by name.
+        /// </summary>
+        private static Dictionary<string, string> ReadForm(HttpListenerContext context)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            foreach (string pair in ReadBody(context).Split('&'))
+            {
+                string[] field = pair.Split(new char[] { '=' }, 2);
+                fields[field[0]] = field.Length > 1 ? WebUtility.UrlDecode(field[1]) : string.Empty;
+            }
+
+            return fields;
         }
 
         private static void Reply(HttpListenerContext context, int status, string body, string contentType = "text/plain")
