@@ -58,6 +58,7 @@ namespace DeviceStandIn
             Options.Address = address;
             StartHttp();
             old.Close();
+            Console.WriteLine("Recorder stand-in moved to {0}:{1}", address, Options.HttpPort);
         }
 
         private void Serve(HttpListener server)
