@@ -293,13 +293,13 @@ namespace DeviceManager
       // because the pages are long-lived fields that are shown again when navigating back.
       this.baseLayout.Controls.Remove(this.baseLayout.GetControlFromPosition(0, 0));
       this.baseLayout.ColumnStyles.Clear();
-      this.AutoSize = isAutoSize;
       this.AutoScroll = isAutoSize;
       this.baseLayout.AutoScroll = isAutoSize;
 
       // Only the storage page uses auto size. It maximizes the window and sizes the column to the
-      // page so its full width can scroll. Every other page fills one 100 percent column in a
-      // normal window.
+      // page so its full width can scroll. The form itself is never auto-sized, so the maximized
+      // window lays out the page and the navigation row at its own size. Every other page fills
+      // one 100 percent column in a normal window.
       if (isAutoSize)
       {
         this.baseLayout.ColumnStyles.Add(new ColumnStyle());

@@ -28,6 +28,9 @@ namespace DeviceManager
             { "SubResolution", TextId.FormCalculator_SubResolution },
             { "SubFrameRate", TextId.FormCalculator_SubFrameRate },
             { "SubBitRate", TextId.FormCalculator_SubBitRate },
+            { "Motion", TextId.FormCalculator_Motion },
+            { "DaysToStore", TextId.FormCalculator_DaysToStore },
+            { "StoragePerDay", TextId.FormCalculator_StoragePerDay },
         };
 
         private Device recorder;

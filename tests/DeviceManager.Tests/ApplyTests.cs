@@ -116,6 +116,9 @@ namespace DeviceManager.Tests
                 DataGridView grid = (DataGridView)page.Controls.Find("dataGridViewCameras", true)[0];
                 Assert.Equal("Door", grid.Rows.Cast<DataGridViewRow>().Single().Cells["CameraName"].Value);
                 Assert.False(grid.Columns["Password"].Visible);
+                Assert.Equal(CoordinatorText.GetText(TextId.FormCalculator_Motion), grid.Columns["Motion"].HeaderText);
+                Assert.Equal(CoordinatorText.GetText(TextId.FormCalculator_DaysToStore), grid.Columns["DaysToStore"].HeaderText);
+                Assert.Equal(CoordinatorText.GetText(TextId.FormCalculator_StoragePerDay), grid.Columns["StoragePerDay"].HeaderText);
 
                 // The shell clears the list when it closes; shown again, the grid follows.
                 page.CameraParameters.Clear();
