@@ -38,9 +38,10 @@ namespace DeviceStandIn
 
             subnetMask = (string)ipInfo["SubnetMask"];
             gateway = (string)ipInfo["Gateway"];
+            HttpListener old = address.Equals(Options.Address) ? null : MoveTo(address);
             Reply(context, 200, "{\"success\":true}", "application/json");
-            if (!address.Equals(Options.Address))
-                MoveTo(address);
+            if (old != null)
+                old.Close();
         }
     }
 }

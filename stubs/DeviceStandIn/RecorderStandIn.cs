@@ -49,16 +49,16 @@ namespace DeviceStandIn
         }
 
         /// <summary>
-        /// Answers at a new address from now on: the old listener is closed once the call that
-        /// asked for the move has been answered.
+        /// Answers at a new address from now on, before the call that asked for the move is
+        /// answered; the old listener, returned, is closed once it has been.
         /// </summary>
-        protected void MoveTo(IPAddress address)
+        protected HttpListener MoveTo(IPAddress address)
         {
             HttpListener old = listener;
             Options.Address = address;
             StartHttp();
-            old.Close();
             Console.WriteLine("Recorder stand-in moved to {0}:{1}", address, Options.HttpPort);
+            return old;
         }
 
         private void Serve(HttpListener server)
