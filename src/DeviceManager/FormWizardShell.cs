@@ -272,8 +272,8 @@ namespace DeviceManager
       this.labelStatusMessage.Visible = true;
       this.alarmHost.LoadData();
       this.SetLayout(this.alarmHost, WizardState.DeviceAlarmHost, false);
-      this.Width = this.wizardSummary.MinimumSize.Width + 20;
-      this.Height = this.wizardSummary.MinimumSize.Height + 80;
+      this.Width = this.alarmHost.MinimumSize.Width + 20;
+      this.Height = this.alarmHost.MinimumSize.Height + 80;
       this.buttonNext.Text = CoordinatorText.GetText(TextId.FormFirmwareDowload_ButtonNext);
       this.CenterToScreen();
     }
@@ -351,6 +351,7 @@ namespace DeviceManager
                 deviceOnSameNetwork = false;
             }
 
+            this.Device_Busy(WizardState.ChangeIpDevice, false);
             if (deviceOnSameNetwork)
               this.LoadStorageCalc();
             else
@@ -359,8 +360,6 @@ namespace DeviceManager
               this.labelStatusMessage.Visible = true;
               this.EnableNextButton(false);
             }
-
-            this.Device_Busy(WizardState.ChangeIpDevice, false);
             break;
           case WizardState.SetupParameters:
             this.HandleAlarmHost();
@@ -415,6 +414,7 @@ namespace DeviceManager
       {
         SetStatusMessageForUploadExcelFile(uploadResult.Value, this.recorder.IPAddress);
       }
+      this.Device_Busy(WizardState.Complete, false);
 
       // Done
       // Once the configuration has been sent, the earlier pages cannot be reopened.
@@ -543,11 +543,11 @@ namespace DeviceManager
         sSerialNumber = this.recorder.SerialNumber;
 
 
-      if (!string.IsNullOrEmpty(sSerialNumber) && sSerialNumber.Length > 0)
+      if (!string.IsNullOrEmpty(sSerialNumber) && sSerialNumber.Length > 6)
       {
         // Characters 5 and 6 of the serial number give the recorder's channel limit, and "01"
         // there means 128. For example, "16" allows up to 16 selected cameras and a 17th is
-        // refused below. The serial must have at least seven characters for this read.
+        // refused below. A serial shorter than seven characters sets no limit.
         if (sSerialNumber.Substring(5, 2) == "01")
         {
           sMaximumNumberVideoInput = "128";
@@ -559,7 +559,7 @@ namespace DeviceManager
       }
 
       cameras = this.systemBuilder.SelectedCameras;
-      if (Convert.ToInt32(sMaximumNumberVideoInput) < this.cameras.Count)
+      if (sMaximumNumberVideoInput.Length > 0 && Convert.ToInt32(sMaximumNumberVideoInput) < this.cameras.Count)
       {
         MessageBox.Show(string.Format(CoordinatorText.GetText(TextId.FormDeviceManager_RecorderExceedsChannelLimit), Convert.ToInt32(sMaximumNumberVideoInput)),
           CoordinatorText.GetText(TextId.Common_Warning));

@@ -13,19 +13,24 @@ namespace DeviceManager
     {
         private static CookieContainer _loginCookies = null;
         private static string _sessionId = string.Empty;
+        private static string _sessionLogin = string.Empty;
 
         /// <summary>
         /// Http login to S2Nav and get cookie
         /// </summary>
         internal static bool LoginS2Nav(Device device)
         {
-            if (!string.IsNullOrEmpty(_sessionId))
+            // A session is reused only for the address, port and credentials it was opened with.
+            string login = string.Join("\n", device.IPAddress, device.HttpPort, device.Username, device.Password);
+            if (!string.IsNullOrEmpty(_sessionId) && login == _sessionLogin)
             {
                 return true;
             }
 
+            _sessionId = string.Empty;
+            _sessionLogin = login;
             string postData = string.Format("username={0}&password={1}",
-                device.Username, WebUtility.HtmlDecode(device.Password));
+                WebUtility.UrlEncode(device.Username), WebUtility.UrlEncode(WebUtility.HtmlDecode(device.Password)));
 
             string result = NetVrSendHttpCommand(device, "login/", postData, 5000, "POST", true);
 
@@ -79,6 +84,7 @@ namespace DeviceManager
                     return NetVrSendHttpCommand(device, command, newParams, 5000, "POST", false, true);
                 }).Wait();
 
+                string oldIp = device.IPAddress;
                 device.IPAddress = newIp;
 
                 IPAddress ipAddr;
@@ -88,6 +94,7 @@ namespace DeviceManager
                     device.Status = DeviceStatus.SuccessIpChange;
                     return;
                 }
+                device.IPAddress = oldIp;
             }
 
             device.Status = DeviceStatus.ErrorIpChange;
@@ -179,12 +186,11 @@ namespace DeviceManager
 
             try
             {
-                HttpWebRequest httpRequest = SetupHttpRequest(device, postData, timeout, method, commandString, isJson);
                 if (islogin)
                 {
                     _loginCookies = new CookieContainer();
                 }
-                httpRequest.CookieContainer = _loginCookies;
+                HttpWebRequest httpRequest = SetupHttpRequest(device, postData, timeout, method, commandString, isJson);
 
                 using (HttpWebResponse httpResponse = (HttpWebResponse)httpRequest.GetResponse())
                 {
@@ -240,6 +246,8 @@ namespace DeviceManager
             httpRequest.Headers[HttpRequestHeader.AcceptEncoding] = "gzip, deflate";
 
             httpRequest.Method = method;
+            // Cookies are attached before the body is written, which sends the headers.
+            httpRequest.CookieContainer = _loginCookies;
 
             if (isJson)
             {

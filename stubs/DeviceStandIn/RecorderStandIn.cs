@@ -96,16 +96,20 @@ namespace DeviceStandIn
                     Login(context);
                     break;
                 case "nbws/networksettings/getIpInfo":
-                    GetIpInfo(context);
+                    if (SignedIn(context))
+                        GetIpInfo(context);
                     break;
                 case "nbws/networksettings/setIpInfo":
-                    SetIpInfo(context);
+                    if (SignedIn(context))
+                        SetIpInfo(context);
                     break;
                 case "nbws/changepassword/one":
-                    ChangePassword(context);
+                    if (SignedIn(context))
+                        ChangePassword(context);
                     break;
                 case "controller/tz":
-                    TimeZones(context);
+                    if (SignedIn(context))
+                        TimeZones(context);
                     break;
                 case "alarmhost":
                     SetAlarmHost(context);

@@ -77,7 +77,9 @@ namespace DeviceManager.Tests
                 Assert.Equal(CoordinatorText.GetText(TextId.FormChangeIp_Success), grid.Rows[0].Cells["columnStatus"].Value);
                 Assert.Equal(new[] { "ChangeIpDevice busy True", "ChangeIpDevice busy False", "complete", "ChangeIpDevice next True" }, events);
 
-                // The stand-in answers at its new address with the settings it was sent.
+                // The stand-in answers at its new address, after a login there, with the settings it
+                // was sent.
+                S2NavWebService.NetVrSendHttpCommand(device, "login/", "username=admin&password=admin", 5000, "POST", true);
                 string settings = S2NavWebService.NetVrSendHttpCommand(device, "nbws/networksettings/getIpInfo");
                 Assert.Contains("\"IPAddress\":\"127.0.0.2\"", settings);
                 Assert.Contains("\"Gateway\":\"127.0.0.254\"", settings);
@@ -112,6 +114,31 @@ namespace DeviceManager.Tests
                 Assert.Equal(DeviceStatus.IpConflict, camera.Status);
                 Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_DeviceStatusIpConflict), grid.Rows[1].Cells["columnStatus"].Value);
                 Assert.False(shell.Controls.Find("buttonNext", true)[0].Enabled);
+            }
+            finally
+            {
+                shell.Dispose();
+            }
+        }
+
+        [Fact]
+        public void NextWithADeviceThatNoLongerAnswersWarnsItIsNotOnThisNetwork()
+        {
+            Builder.Build(true);
+            FormWizardShell shell = Builder.FormMain;
+            try
+            {
+                shell.Show();
+                Device device = NewDevice("127.0.0.1");
+                Field<List<Device>>(shell, "devicesNeedsCredentials").Add(device);
+                typeof(FormWizardShell).GetMethod("HandleChangIpAddress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shell, null);
+                Button next = (Button)shell.Controls.Find("buttonNext", true)[0];
+                Assert.True(next.Enabled);
+
+                device.IPAddress = string.Empty;
+                next.PerformClick();
+                Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_WizardDeviceSameNetworkMessage), shell.Controls.Find("labelStatusMessage", true)[0].Text);
+                Assert.False(next.Enabled);
             }
             finally
             {

@@ -77,7 +77,7 @@ namespace DeviceManager.Tests
         [Fact]
         public void CredentialsPageChecksTheLoginOnTheRecorderAndEnablesNextOnlyOnceItWorks()
         {
-            RecorderStandIn standIn = StartRecorder(18400, "Secret1");
+            RecorderStandIn standIn = StartRecorder(18400, "Se=cret&1+");
             Form host = new Form();
             try
             {
@@ -92,14 +92,18 @@ namespace DeviceManager.Tests
                 Assert.Equal(new[] { "DeviceCredentials busy True", "DeviceCredentials busy False", "DeviceCredentials next False" }, events.Skip(1));
 
                 // Cancel keeps what the device had, and checks nothing.
-                AnswerDialog(page, "Secret1", "buttonClose");
+                AnswerDialog(page, "Se=cret&1+", "buttonClose");
                 Assert.Equal("wrong", device.Password);
                 Assert.Equal(4, events.Count);
 
-                AnswerDialog(page, "Secret1", "buttonApply");
+                AnswerDialog(page, "Se=cret&1+", "buttonApply");
                 Assert.Equal(DeviceStatus.LoginSuccess, device.Status);
                 Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_DeviceStatusLoginSuccess), StatusShown(page, 0));
                 Assert.Equal("DeviceCredentials next True", events.Last());
+
+                // The open session does not pass a wrong password.
+                AnswerDialog(page, "wrong", "buttonApply");
+                Assert.Equal(DeviceStatus.LoginFailed, device.Status);
             }
             finally
             {
@@ -140,12 +144,12 @@ namespace DeviceManager.Tests
                 Assert.Equal("New pass!", first.Options.Password);
                 Assert.True(a.Activated);
                 Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_DeviceStatusActivated), StatusShown(page, 0));
-                // The session from the first login is still held, so the second recorder's wrong
-                // current password is refused by the change itself.
+                // The first recorder's session is not used for the second, whose wrong current
+                // password fails the login.
                 Assert.Equal("factory", second.Options.Password);
                 Assert.False(b.Activated);
-                Assert.Equal(DeviceStatus.ErrorPasswordChange, b.Status);
-                Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_DeviceStatusErrorActivate), StatusShown(page, 1));
+                Assert.Equal(DeviceStatus.IpUnreachable, b.Status);
+                Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_WizardChangeIpStatusUnreachable), StatusShown(page, 1));
 
                 b.Password = "factory";
                 activate.PerformClick();

@@ -239,6 +239,25 @@ namespace DeviceManager.Tests
             {
                 return GetSubnetMask(new HardwareInfo { IpAddress = IPAddress.Parse(address) });
             }
+
+            public void Report(Exception ex)
+            {
+                FireException(ex);
+            }
+        }
+
+        [Fact]
+        public void AReceiveFailureReachesOnlySubscribersAndOnTheUiThread()
+        {
+            SubnetDriver driver = new SubnetDriver();
+            Exception failure = new Exception("receive failed");
+            driver.Report(failure);
+
+            List<int> threads = new List<int>();
+            driver.Exception += (vendor, ex) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+            Task.Run(() => driver.Report(failure));
+            WaitUntil(() => threads.Count > 0);
+            Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads);
         }
 
         [Theory]

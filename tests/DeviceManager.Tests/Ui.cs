@@ -35,7 +35,8 @@ namespace DeviceManager.Tests
         }
 
         /// <summary>
-        /// S2NavWebService keeps its session for the process; a test that needs a real login clears it.
+        /// S2NavWebService keeps its session while the address and login stay; a test that starts a
+        /// new stand-in clears it.
         /// </summary>
         public static void ResetSession()
         {

@@ -129,7 +129,8 @@ namespace DeviceManager.Tests
         [Fact]
         public void PreviousFromTheCredentialsPageStartsTheSelectionOver()
         {
-            RecorderStandIn standIn = new RecorderStandIn(new RecorderOptions { HttpPort = 18801, Serial = "S2VRX16W0801", Mac = "02-00-00-00-08-01", Password = "Secret9" });
+            // A serial too short to carry a channel limit sets none.
+            RecorderStandIn standIn = new RecorderStandIn(new RecorderOptions { HttpPort = 18801, Serial = "W0801", Mac = "02-00-00-00-08-01", Password = "Secret9" });
             standIn.Start();
             FormWizardShell form = null;
             try

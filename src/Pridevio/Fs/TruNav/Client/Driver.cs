@@ -28,11 +28,12 @@ namespace Pridevio.Fs.TruNav.Client
 
         public virtual void Dispose()
         {
+            _uiControl.Dispose();
         }
 
         public static string FormattedMacAddress(PhysicalAddress macAddress)
         {
-            if (macAddress == null || macAddress == PhysicalAddress.None)
+            if (macAddress == null || macAddress.Equals(PhysicalAddress.None))
             {
                 return "<none>";
             }
@@ -150,6 +151,7 @@ namespace Pridevio.Fs.TruNav.Client
 
         private void Pinger_PingCompleted(object sender, PingCompletedEventArgs e)
         {
+            ((Ping)sender).Dispose();
             // Completions without HardwareInfo state are ignored, so no event is raised for them.
             HardwareInfo hardwareInfo = e.UserState as HardwareInfo;
             if (hardwareInfo == null)
@@ -354,9 +356,8 @@ namespace Pridevio.Fs.TruNav.Client
         #region Events
         protected void FireException(Exception ex)
         {
-            // Unlike the overload below, this raises the event directly with no null check and no
-            // marshalling, so it throws NullReferenceException when nobody subscribes.
-            Exception(_vendor, ex);
+            // Raised for this driver's vendor, through the overload below.
+            FireException(_vendor, ex);
         }
 
         public event VendorExceptionHandler Exception;

@@ -34,6 +34,7 @@ namespace Pridevio.Fs.TruNav.Client
             // Stop must be called to release the socket; nothing else here shuts the listener
             // down.
             _multicastSocket.Stop();
+            base.Dispose();
         }
 
         private byte[] GetProbeMessage()

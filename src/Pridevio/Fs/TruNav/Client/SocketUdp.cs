@@ -60,11 +60,12 @@ namespace Pridevio.Fs.TruNav.Client
             {
                 EndPoint sender = new IPEndPoint(IPAddress.Any, 0);
                 int count;
+                // An abort, as when the application domain unloads, ends the thread unreported.
                 try
                 {
                     count = _socket.ReceiveFrom(buffer, ref sender);
                 }
-                catch (Exception ex)
+                catch (Exception ex) when (!(ex is ThreadAbortException))
                 {
                     if (!_stopping && Exception != null)
                     {

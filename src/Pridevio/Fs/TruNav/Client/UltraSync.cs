@@ -85,6 +85,7 @@ namespace Pridevio.Fs.TruNav.Client
         public override void Dispose()
         {
             _broadcastSocket.Stop();
+            base.Dispose();
         }
     }
 }
