@@ -92,6 +92,19 @@ namespace DeviceManager.Tests
             }
         }
 
+        /// <summary>
+        /// Shows the program's wizard and opens its IP change page for the given devices, as the
+        /// credentials step leaves them.
+        /// </summary>
+        private static void ShowChangeIpStep(FormWizardShell shell, params Device[] devices)
+        {
+            shell.Show();
+            Application.DoEvents();
+            Field<List<Device>>(shell, "devicesNeedsCredentials").AddRange(devices);
+            typeof(FormWizardShell).GetMethod("HandleChangIpAddress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shell, null);
+            Application.DoEvents();
+        }
+
         [Fact]
         public void TwoDevicesAtOneAddressAreFlaggedIpConflictAndNextStaysOff()
         {
@@ -99,15 +112,9 @@ namespace DeviceManager.Tests
             FormWizardShell shell = Builder.FormMain;
             try
             {
-                shell.Show();
-                Application.DoEvents();
                 Device recorder = NewDevice("127.0.0.1");
                 Device camera = NewDevice("127.0.0.1");
-                List<Device> needsCredentials = (List<Device>)typeof(FormWizardShell).GetField("devicesNeedsCredentials", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shell);
-                needsCredentials.AddRange(new[] { recorder, camera });
-
-                typeof(FormWizardShell).GetMethod("HandleChangIpAddress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shell, null);
-                Application.DoEvents();
+                ShowChangeIpStep(shell, recorder, camera);
 
                 DataGridView grid = (DataGridView)shell.Controls.Find("dataGridViewDevices", true)[0];
                 Assert.Equal(DeviceStatus.None, recorder.Status);
@@ -128,10 +135,8 @@ namespace DeviceManager.Tests
             FormWizardShell shell = Builder.FormMain;
             try
             {
-                shell.Show();
                 Device device = NewDevice("127.0.0.1");
-                Field<List<Device>>(shell, "devicesNeedsCredentials").Add(device);
-                typeof(FormWizardShell).GetMethod("HandleChangIpAddress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shell, null);
+                ShowChangeIpStep(shell, device);
                 Button next = (Button)shell.Controls.Find("buttonNext", true)[0];
                 Assert.True(next.Enabled);
 
