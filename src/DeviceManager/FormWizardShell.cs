@@ -121,12 +121,12 @@ namespace DeviceManager
     {
       if (enable)
       {
-        buttonNext.BackgroundImage = (Image)Builder.CoordinatorDeviceManager.GetBitMapImage("ButtonBackground.PNG");
+        buttonNext.BackgroundImage = Builder.CoordinatorDeviceManager.GetBitMapImage("ButtonBackground.PNG");
         buttonNext.BackColor = System.Drawing.Color.ForestGreen;
       }
       else
       {
-        buttonNext.BackgroundImage = (Image)Builder.CoordinatorDeviceManager.GetBitMapImage("ButtonBackgroundGray.PNG");
+        buttonNext.BackgroundImage = Builder.CoordinatorDeviceManager.GetBitMapImage("ButtonBackgroundGray.PNG");
         buttonNext.BackColor = System.Drawing.Color.FromArgb(40, 40, 40);
       }
 
@@ -152,8 +152,8 @@ namespace DeviceManager
     private void LoadGraphics()
     {
       this.Icon = Builder.CoordinatorDeviceManager.GetIcon("Icon.ico");
-      this.buttonNext.BackgroundImage = (Image)Builder.CoordinatorDeviceManager.GetBitMapImage("ButtonBackgroundGray.PNG");
-      this.buttonPrevious.BackgroundImage = (Image)Builder.CoordinatorDeviceManager.GetBitMapImage("ButtonBackground.PNG");
+      this.buttonNext.BackgroundImage = Builder.CoordinatorDeviceManager.GetBitMapImage("ButtonBackgroundGray.PNG");
+      this.buttonPrevious.BackgroundImage = Builder.CoordinatorDeviceManager.GetBitMapImage("ButtonBackground.PNG");
     }
 
     private void LocalizeControls()
@@ -230,7 +230,7 @@ namespace DeviceManager
       }
       else
       {
-        this.storageCalc.LoadData((List<Device>)null);
+        this.storageCalc.LoadData(null);
       }
 
       this.SetLayout(this.storageCalc, WizardState.SetupParameters, true);
@@ -396,7 +396,7 @@ namespace DeviceManager
 
       // Start Sync Camera Properties
       bool? uploadResult = Builder.CoordinatorDeviceManager.DeviceUploadIpCameraInfo(this.recorder, wizardSummary.CameraConfigPath, true);
-      completeScreen.pictureBox.BackgroundImage = (Image)Builder.CoordinatorDeviceManager.GetBitMapImage("sync.png");
+      completeScreen.pictureBox.BackgroundImage = Builder.CoordinatorDeviceManager.GetBitMapImage("sync.png");
       this.LoadComplete();
       // A null result with the error text "Reboot" means the recorder is restarting. The text is
       // cleared so a later upload does not read it again. A null result with any other text is
@@ -611,7 +611,7 @@ namespace DeviceManager
         completeScreen.labelWizardTitle.Text = CoordinatorText.GetText(TextId.FormDeviceManager_Complete);
         completeScreen.labelStatus.Text = CoordinatorText.GetText(TextId.FormDeviceManager_CompleteMessage);
         this.buttonNext.Text = CoordinatorText.GetText(TextId.FormDeviceManagerWizard_Complete);
-        completeScreen.pictureBox.BackgroundImage = (Image)Builder.CoordinatorDeviceManager.GetBitMapImage("complete.png");
+        completeScreen.pictureBox.BackgroundImage = Builder.CoordinatorDeviceManager.GetBitMapImage("complete.png");
         // LoadComplete hid Next. Only a successful upload shows it again, as the button that
         // closes the form.
         this.buttonNext.Visible = true;
