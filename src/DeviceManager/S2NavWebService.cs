@@ -220,12 +220,11 @@ namespace DeviceManager
                     httpResponse.Close();
                 }
 
-                return respData.ToString();
+                return respData;
             }
-            catch (WebException ex)
+            catch (WebException)
             {
                 //  No biggie. This happens all the time. Assume the reader is off line. Return error to caller.
-                string.Format("SendHttpCommand ({0}) failed. Error: {1}", commandString, ex.Message);
                 return string.Empty;
             }
         }

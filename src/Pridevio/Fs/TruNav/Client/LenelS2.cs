@@ -18,7 +18,6 @@ namespace Pridevio.Fs.TruNav.Client
         public LenelS2()
             : base(EquipmentManufacturer.Lenel)
         {
-            IPAddress.Parse(MulticastDiscoveryGroup);
             // Joins the multicast DNS group on the standard mDNS port; listening starts in the
             // constructor, so replies can arrive before the first probe is sent.
             _multicastSocket = new SocketMulticastUdp(IPAddress.Parse(MulticastDiscoveryGroup), MulticastDnsPort, 0);
@@ -222,7 +221,6 @@ namespace Pridevio.Fs.TruNav.Client
             }
 
             IPAddress ipAddress = IPAddress.IPv6Any;
-            string cleanedAddress = string.Empty;
 
             // With no AAAA entries, null is returned here, and the field is cleared unless an AAAA
             // answer is found later.
