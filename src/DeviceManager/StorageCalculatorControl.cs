@@ -116,9 +116,15 @@ namespace DeviceManager
         {
             this.ReadDataFiles();
             this.recorder = recorder;
-            // Characters 6 and 7 of the serial are the channel count, "01" meaning 128.
-            string count = recorder.SerialNumber.Substring(5, 2);
-            int channels = count == "01" ? 128 : Convert.ToInt32(count);
+            // Characters 6 and 7 of the serial are the channel count, "01" meaning 128. A serial
+            // shorter than seven characters gives none, as on the shell's channel limit.
+            int channels = 0;
+            if (recorder.SerialNumber.Length > 6)
+            {
+                string count = recorder.SerialNumber.Substring(5, 2);
+                channels = count == "01" ? 128 : Convert.ToInt32(count);
+            }
+
             this.recorderData = this.recordersData.Recorders.Find(r => r.Title == recorder.Model);
             this.recorderModel = this.recorderData == null ? null : this.recorderData.Models.Find(m => m.ChannelsCount == channels);
             if (this.recorderModel == null)

@@ -95,6 +95,7 @@ namespace DeviceManager.Tests
         [Theory]
         [InlineData("NX-9", "S2NX916A0001")]
         [InlineData("VRx", "S2VRX24A0001")]
+        [InlineData("VRx", "W0801")]
         public void ARecorderNotInTheDataIsRefused(string model, string serial)
         {
             using (StorageCalculatorControl page = new StorageCalculatorControl())
