@@ -1,10 +1,8 @@
 // Stand-in for an UltraSync intrusion panel's discovery: it answers the broadcast probe
 // "Discovery: Who is out there?" on UDP 30303 with its name, its MAC and "ID:serial/Model:name".
-using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 
 namespace DeviceStandIn
 {
@@ -24,45 +22,17 @@ namespace DeviceStandIn
 
         public void Start()
         {
-            Socket started = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             // Other panels on this machine may listen on the same port.
-            started.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            started.Bind(new IPEndPoint(IPAddress.Any, 30303));
-            socket = started;
-            Thread thread = new Thread(() => Serve(started));
-            thread.IsBackground = true;
-            thread.Name = "Panel stand-in";
-            thread.Start();
+            socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            socket.Bind(new IPEndPoint(IPAddress.Any, 30303));
+            LoopbackUdp.Serve(socket, "Panel stand-in", (buffer, count) => Encoding.ASCII.GetString(buffer, 0, count) != Probe ? null
+                : Encoding.ASCII.GetBytes(string.Format("{0}\r\n{1}\r\nID:{2}/Model:{3}\r\n", Name, Mac, Serial, Model)));
         }
 
         public void Stop()
         {
             socket.Close();
-        }
-
-        private void Serve(Socket server)
-        {
-            byte[] buffer = new byte[2048];
-            while (true)
-            {
-                EndPoint asker = new IPEndPoint(IPAddress.Any, 0);
-                int count;
-                try
-                {
-                    count = server.ReceiveFrom(buffer, ref asker);
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                // Only askers on this machine are answered, at the endpoint they asked from.
-                if (IPAddress.IsLoopback(((IPEndPoint)asker).Address) && Encoding.ASCII.GetString(buffer, 0, count) == Probe)
-                {
-                    string answer = string.Format("{0}\r\n{1}\r\nID:{2}/Model:{3}\r\n", Name, Mac, Serial, Model);
-                    server.SendTo(Encoding.ASCII.GetBytes(answer), asker);
-                }
-            }
         }
     }
 }

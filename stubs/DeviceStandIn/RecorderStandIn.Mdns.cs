@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 
 namespace DeviceStandIn
 {
@@ -59,40 +58,12 @@ namespace DeviceStandIn
             socket.Bind(new IPEndPoint(IPAddress.Any, 5353));
             socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(IPAddress.Parse("224.0.0.251"), Options.Address));
             mdnsSocket = socket;
-            Thread thread = new Thread(() => AnswerMdns(socket));
-            thread.IsBackground = true;
-            thread.Name = "Recorder stand-in mDNS";
-            thread.Start();
+            LoopbackUdp.Serve(socket, "Recorder stand-in mDNS", (buffer, count) => AsksForService(buffer, count) ? Answer() : null);
         }
 
         partial void StopMdns()
         {
             mdnsSocket.Close();
-        }
-
-        private void AnswerMdns(Socket socket)
-        {
-            byte[] buffer = new byte[9000];
-            while (true)
-            {
-                EndPoint asker = new IPEndPoint(IPAddress.Any, 0);
-                int count;
-                try
-                {
-                    count = socket.ReceiveFrom(buffer, ref asker);
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                // Only askers on this machine are answered.
-                if (IPAddress.IsLoopback(((IPEndPoint)asker).Address) && AsksForService(buffer, count))
-                {
-                    byte[] answer = Answer();
-                    socket.SendTo(answer, asker);
-                }
-            }
         }
 
         /// <summary>
