@@ -73,10 +73,10 @@ namespace DeviceManager.Tests
             using (DeviceAlarmHost page = new DeviceAlarmHost())
             {
                 page.LoadData();
-                ComboBox nics = (ComboBox)page.Controls.Find("comboBoxNics", true)[0];
-                TextBox port = (TextBox)page.Controls.Find("textBoxPort", true)[0];
+                ComboBox nics = Find<ComboBox>(page, "comboBoxNics");
+                TextBox port = Find<TextBox>(page, "textBoxPort");
                 ErrorProvider errors = Field<ErrorProvider>(page, "errorProvider");
-                ((CheckBox)page.Controls.Find("checkBoxEnableAlarmHost", true)[0]).Checked = true;
+                Find<CheckBox>(page, "checkBoxEnableAlarmHost").Checked = true;
                 nics.SelectedItem = "127.0.0.1";
 
                 Assert.True(page.IncludeAlarmHost);
@@ -113,7 +113,7 @@ namespace DeviceManager.Tests
                     Assert.Contains(page.Controls.Cast<Control>(), control => control.Text == text);
                 }
 
-                DataGridView grid = (DataGridView)page.Controls.Find("dataGridViewCameras", true)[0];
+                DataGridView grid = Find<DataGridView>(page, "dataGridViewCameras");
                 Assert.Equal("Door", grid.Rows.Cast<DataGridViewRow>().Single().Cells["CameraName"].Value);
                 Assert.False(grid.Columns["Password"].Visible);
                 Assert.Equal(CoordinatorText.GetText(TextId.FormCalculator_Motion), grid.Columns["Motion"].HeaderText);

@@ -42,12 +42,12 @@ namespace DeviceManager.Tests
 
         private static DataGridView Grid(Control page)
         {
-            return (DataGridView)page.Controls.Find("dataGridViewDevices", true)[0];
+            return Find<DataGridView>(page, "dataGridViewDevices");
         }
 
         private static void Apply(Control page)
         {
-            ((Button)page.Controls.Find("buttonApply", true)[0]).PerformClick();
+            Find<Button>(page, "buttonApply").PerformClick();
             Application.DoEvents();
         }
 
@@ -116,11 +116,11 @@ namespace DeviceManager.Tests
                 Device camera = NewDevice("127.0.0.1");
                 ShowChangeIpStep(shell, recorder, camera);
 
-                DataGridView grid = (DataGridView)shell.Controls.Find("dataGridViewDevices", true)[0];
+                DataGridView grid = Grid(shell);
                 Assert.Equal(DeviceStatus.None, recorder.Status);
                 Assert.Equal(DeviceStatus.IpConflict, camera.Status);
                 Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_DeviceStatusIpConflict), grid.Rows[1].Cells["columnStatus"].Value);
-                Assert.False(shell.Controls.Find("buttonNext", true)[0].Enabled);
+                Assert.False(Find<Control>(shell, "buttonNext").Enabled);
             }
             finally
             {
@@ -137,12 +137,12 @@ namespace DeviceManager.Tests
             {
                 Device device = NewDevice("127.0.0.1");
                 ShowChangeIpStep(shell, device);
-                Button next = (Button)shell.Controls.Find("buttonNext", true)[0];
+                Button next = Find<Button>(shell, "buttonNext");
                 Assert.True(next.Enabled);
 
                 device.IPAddress = string.Empty;
                 next.PerformClick();
-                Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_WizardDeviceSameNetworkMessage), shell.Controls.Find("labelStatusMessage", true)[0].Text);
+                Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_WizardDeviceSameNetworkMessage), Find<Control>(shell, "labelStatusMessage").Text);
                 Assert.False(next.Enabled);
             }
             finally

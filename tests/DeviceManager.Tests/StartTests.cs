@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using DeviceManager;
 using Pridevio.Fs.TruNav.Common;
 using Xunit;
+using static DeviceManager.Tests.Ui;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -21,10 +22,10 @@ namespace DeviceManager.Tests
                 Application.DoEvents();
 
                 Assert.Equal("Getting Started", form.Text);
-                Assert.Equal(CoordinatorText.GetText(TextId.FormFirmwareDowload_ButtonNext), form.Controls.Find("buttonNext", true)[0].Text);
-                Assert.False(form.Controls.Find("buttonPrevious", true)[0].Visible);
-                Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_WizardDeviceSelectionMessage), form.Controls.Find("labelStatusMessage", true)[0].Text);
-                Assert.IsType<SystemBuilder>(form.Controls.Find("baseLayout", true)[0].Controls[1]);
+                Assert.Equal(CoordinatorText.GetText(TextId.FormFirmwareDowload_ButtonNext), Find<Control>(form, "buttonNext").Text);
+                Assert.False(Find<Control>(form, "buttonPrevious").Visible);
+                Assert.Equal(CoordinatorText.GetText(TextId.FormDeviceManager_WizardDeviceSelectionMessage), Find<Control>(form, "labelStatusMessage").Text);
+                Assert.IsType<SystemBuilder>(Find<Control>(form, "baseLayout").Controls[1]);
             }
             finally
             {

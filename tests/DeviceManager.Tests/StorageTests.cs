@@ -10,6 +10,7 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Pridevio.Fs.TruNav.Common;
 using Xunit;
+using static DeviceManager.Tests.Ui;
 
 namespace DeviceManager.Tests
 {
@@ -19,7 +20,7 @@ namespace DeviceManager.Tests
 
         private static DataGridView Grid(StorageCalculatorControl page)
         {
-            return (DataGridView)page.Controls.Find("dataGridView", true)[0];
+            return Find<DataGridView>(page, "dataGridView");
         }
 
         private static object Value(DataGridView grid, int row, string column)
@@ -62,9 +63,9 @@ namespace DeviceManager.Tests
                 Assert.Equal(11.0592, (double)Value(grid, 0, "StoragePerDay"), 4);
                 Assert.Equal(25, Value(grid, 0, "BitRateUsage"));
                 // The 4K camera at 16384 Kbps and 50% adds 88.4736 GB; empty channels add nothing.
-                Assert.Equal(string.Format("Total storage per day: {0:0.00} GB", 99.5328), page.Controls.Find("labelTotalStoragePerDay", true)[0].Text);
-                Assert.Equal(string.Format("Total storage capacity: {0:0.00} TB", 2.985984), page.Controls.Find("labelTotalStorageCapacity", true)[0].Text);
-                Assert.Equal(string.Format("Total bandwidth usage: {0} of 160 Mbps", 20.5.ToString("0.0")), page.Controls.Find("labelTotalBandwidth", true)[0].Text);
+                Assert.Equal(string.Format("Total storage per day: {0:0.00} GB", 99.5328), Find<Control>(page, "labelTotalStoragePerDay").Text);
+                Assert.Equal(string.Format("Total storage capacity: {0:0.00} TB", 2.985984), Find<Control>(page, "labelTotalStorageCapacity").Text);
+                Assert.Equal(string.Format("Total bandwidth usage: {0} of 160 Mbps", 20.5.ToString("0.0")), Find<Control>(page, "labelTotalBandwidth").Text);
 
                 page.LoadThumbnails();
                 Assert.IsAssignableFrom<Image>(Value(grid, 0, "Image"));
@@ -103,7 +104,7 @@ namespace DeviceManager.Tests
                 page.LoadData(new Device { Model = model, SerialNumber = serial }, new List<Device> { new Device { Model = "IPC-B2", IPAddress = "127.0.0.1" } });
 
                 Assert.Equal(0, Grid(page).Rows.Count);
-                Assert.Equal(CoordinatorText.GetText(TextId.FormCalculator_InvalidRecorder), page.Controls.Find("labelMessage", true)[0].Text);
+                Assert.Equal(CoordinatorText.GetText(TextId.FormCalculator_InvalidRecorder), Find<Control>(page, "labelMessage").Text);
                 Assert.Empty(page.CameraParameters);
             }
         }
